@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityEngine.UI;
+using 数据;
+
+public class 装备栏脱下按钮 : MonoBehaviour
+{
+    public void 脱下装备方法()
+    {
+        int index = transform.GetSiblingIndex(); // 获取当前按钮的兄弟索引
+        玩家管理器.单例.玩家.玩家装备[index] = new 装备数据();
+        Destroy(this.transform.gameObject);
+    }
+}
