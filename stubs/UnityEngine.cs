@@ -32,7 +32,8 @@ namespace UnityEngine
             场景构建器(名称);
         }
 
-        public static void 运行一帧(float 帧时长)
+        /// <summary>One frame; 输入, the host's click, comes as the engine's input does: after Start, before Update.</summary>
+        public static void 运行一帧(float 帧时长, Action 输入 = null)
         {
             Time.deltaTime = 帧时长;
             var 行为 = 活动物体.SelectMany(g => g.组件.OfType<MonoBehaviour>()).ToList();
@@ -40,6 +41,7 @@ namespace UnityEngine
             新的.ForEach(b => b.已开始 = true);
             新的.ForEach(b => 调用(b, "Awake"));
             新的.ForEach(b => 调用(b, "Start"));
+            输入?.Invoke();
             行为.ForEach(b => 调用(b, "Update"));
             foreach (var g in 待销毁)
             {
