@@ -1,0 +1,158 @@
+using System.IO;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+using 数据;
+
+// the stand-in's state is static
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test plays the scenes the example builds, through its buttons and frames, with a fresh save folder.</summary>
+public class 游戏测试
+{
+    readonly string 存档目录 = Directory.CreateTempSubdirectory().FullName;
+
+    public 游戏测试()
+    {
+        Application.persistentDataPath = 存档目录;
+        宿主.启动();
+    }
+
+    static 玩家存档 玩家 => 玩家管理器.单例.玩家;
+    static 玩家数据 英雄 => 玩家.玩家数据[0];
+
+    static void 进入游戏()
+    {
+        宿主.执行("开始游戏");
+        宿主.执行("等待 1");
+    }
+
+    [Fact]
+    public void 开始游戏进入游戏_退出游戏退出()
+    {
+        进入游戏();
+        Assert.Contains(玩家管理器.单例.gameObject, 引擎.活动物体);
+        Assert.Contains(战斗脚本.单例.gameObject, 引擎.活动物体);
+        Assert.Contains("按钮: 开始游戏 退出游戏", 宿主.执行("返回主界面"));
+        宿主.执行("退出游戏");
+        Assert.True(引擎.已退出);
+    }
+
+    [Fact]
+    public void 首次启动写入默认英雄_再次启动读取()
+    {
+        进入游戏();
+        Assert.True(File.Exists(Path.Combine(存档目录, "存档数据.valdara")));
+        Assert.Equal(1, 英雄.等级);
+        Assert.Equal(2, 英雄.攻击);
+        var 第一次 = 玩家;
+        宿主.执行("返回主界面");
+        进入游戏();
+        Assert.NotSame(第一次, 玩家);
+        Assert.Equal(2, 英雄.攻击);
+    }
+
+    [Fact]
+    public void 战斗_五秒后双方显示血量()
+    {
+        进入游戏();
+        var 画面 = 宿主.执行("等待 5");
+        Assert.Matches(@"玩家队伍 0: [\d.-]+/10\n", 画面);
+        Assert.Matches(@"敌人队伍 0: [\d.-]+/11\n", 画面);
+    }
+
+    [Fact]
+    public void 战斗胜利_经验等级物品进度增加()
+    {
+        进入游戏();
+        英雄.攻击 = 1000;
+        英雄.最大生命值 = 1000;
+        宿主.执行("等待 30");
+        Assert.True(英雄.等级 > 1);
+        Assert.NotEmpty(玩家.玩家装备);
+        Assert.True(战斗脚本.单例.系统.进度记录 > 1);
+    }
+
+    [Fact]
+    public void 战斗失败_进度大于1时后退()
+    {
+        进入游戏();
+        英雄.最大生命值 = 0.01f;
+        宿主.执行("进度+");
+        宿主.执行("进度+");
+        宿主.执行("等待 8");
+        Assert.Equal(2, 战斗脚本.单例.系统.进度记录);
+        宿主.执行("等待 30");
+        Assert.Equal(1, 战斗脚本.单例.系统.进度记录);
+    }
+
+    [Fact]
+    public void 地图与进度按钮改变标签()
+    {
+        进入游戏();
+        宿主.执行("地图+");
+        var 画面 = 宿主.执行("等待 6");
+        Assert.Contains("地图信息: 地图:泰达希尔\n", 画面);
+        Assert.Contains("进度信息: 进度:泰达希尔-1\n", 画面);
+        宿主.执行("进度+");
+        Assert.Contains("进度信息: 进度:泰达希尔-2\n", 宿主.执行("等待 6"));
+        宿主.执行("进度-");
+        Assert.Contains("进度信息: 进度:泰达希尔-1\n", 宿主.执行("等待 6"));
+        宿主.执行("地图-");
+        Assert.Contains("地图信息: 地图:塔是2\n", 宿主.执行("等待 6"));
+    }
+
+    [Fact]
+    public void 背包列出物品名称_关闭背包隐藏()
+    {
+        进入游戏();
+        玩家.玩家装备.Add(战斗脚本.单例.装备生成(1));
+        玩家.玩家装备.Add(战斗脚本.单例.装备生成(1));
+        var 画面 = 宿主.执行("背包");
+        Assert.Contains($"背包 0: {玩家.玩家装备[0].装备名称}\n", 画面);
+        Assert.Contains($"背包 1: {玩家.玩家装备[1].装备名称}\n", 画面);
+        Assert.DoesNotContain("背包 0", 宿主.执行("关闭背包"));
+        Assert.DoesNotContain("背包 2", 宿主.执行("背包"));
+    }
+
+    [Fact]
+    public void 属性显示名称等级品级品类与每条词条()
+    {
+        进入游戏();
+        玩家.玩家装备.Add(new 装备数据 { 装备名称 = "白银剑", 装备品类 = 1, 装备品级 = 2, 装备等级 = 3, 装备基础词条 = { [0] = 2, [1] = 3 }, 装备额外词条 = { [6] = 4 } });
+        玩家.玩家装备.Add(new 装备数据 { 装备名称 = "黄金刀", 装备品类 = 3, 装备品级 = 4, 装备等级 = 1 });
+        宿主.执行("背包");
+        var 画面 = 宿主.执行("属性 0");
+        foreach (var 行 in new[] { "装备名字: 白银剑", "装备等级: 3级", "装备品级: 蓝色", "装备品类: 防具" }) Assert.Contains(行 + "\n", 画面);
+        Assert.Equal(3, Regex.Matches(画面, "词条: 生命").Count);
+        画面 = 宿主.执行("属性 1");
+        Assert.Contains("装备品类: 护身符\n", 画面);
+        Assert.DoesNotContain("词条: ", 画面);
+    }
+
+    [Fact]
+    public void 装备放入品类的栏位_装备栏属性显示()
+    {
+        进入游戏();
+        var 物品 = new 装备数据 { 装备名称 = "黑金锤", 装备品类 = 2 };
+        玩家.玩家装备.Add(物品);
+        宿主.执行("背包");
+        Assert.Contains("首饰 0: 黑金锤\n", 宿主.执行("装备 0"));
+        Assert.Same(物品, 玩家.玩家装备栏[2]);
+        Assert.Contains("装备名字: 黑金锤\n", 宿主.执行("装备栏属性 2"));
+    }
+
+    [Fact]
+    public void 出售移出背包并重绘()
+    {
+        进入游戏();
+        玩家.玩家装备.Add(战斗脚本.单例.装备生成(1));
+        var 留下 = new 装备数据 { 装备名称 = "陨石枪" };
+        玩家.玩家装备.Add(留下);
+        宿主.执行("背包");
+        var 画面 = 宿主.执行("出售 0");
+        Assert.Equal(new[] { 留下 }, 玩家.玩家装备);
+        Assert.Contains("背包 0: 陨石枪\n", 画面);
+        Assert.DoesNotContain("背包 1", 画面);
+    }
+}
