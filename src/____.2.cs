@@ -293,6 +293,8 @@ public class 战斗脚本 : MonoBehaviour
             }
             string 战场 = 地图名称[Convert.ToInt32(系统.关卡记录)];
             地图信息_标签.text = "地图:" + 地图名称[Convert.ToInt32(系统.关卡记录)];
+            等级信息_标签.text = "等级:" + 玩家管理器.单例.玩家.玩家数据[0].等级;
+            金钱信息_标签.text = "金钱:" + 玩家管理器.单例.玩家.玩家数据[0].金钱;
             进度信息_标签.text = "进度:" + 战场 + "-" + 系统.进度记录;
         }
         catch (Exception e)
@@ -515,6 +517,7 @@ public class 战斗脚本 : MonoBehaviour
         新装备.装备品类= UnityEngine.Random.Range(0, 5);
         新装备.装备品级= UnityEngine.Random.Range(0, 5);
         新装备.装备等级= (int)(Convert.ToInt32(关卡数) - 10) /10 + 2;
+        新装备.装备价格= 新装备.装备等级 * (新装备.装备品级 + 1);
         int m;
         m = UnityEngine.Random.Range(0, 5);
         for (int i = 0; i < m; i++)

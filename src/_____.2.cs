@@ -8,6 +8,9 @@ public class 玩家存档类 : MonoBehaviour
 {
     public void 退出主界面_方法()
     {
+        数据.系统数据 系统数据 = new 数据.系统数据();
+        系统数据.玩家存档列表.Add(玩家管理器.单例.玩家);
+        玩家序列化(系统数据);
         SceneManager.LoadScene("主界面");
 
     }

@@ -39,17 +39,21 @@ public class 游戏测试
     }
 
     [Fact]
-    public void 首次启动写入默认英雄_再次启动读取()
+    public void 首次启动写入默认英雄_返回主界面保存_再次启动读取()
     {
         进入游戏();
         Assert.True(File.Exists(Path.Combine(存档目录, "存档数据.valdara")));
         Assert.Equal(1, 英雄.等级);
         Assert.Equal(2, 英雄.攻击);
         var 第一次 = 玩家;
+        英雄.等级 = 7;
+        玩家.玩家装备.Add(new 装备数据 { 装备名称 = "天石刀" });
         宿主.执行("返回主界面");
         进入游戏();
         Assert.NotSame(第一次, 玩家);
         Assert.Equal(2, 英雄.攻击);
+        Assert.Equal(7, 英雄.等级);
+        Assert.Equal("天石刀", Assert.Single(玩家.玩家装备).装备名称);
     }
 
     [Fact]
@@ -67,10 +71,11 @@ public class 游戏测试
         进入游戏();
         英雄.攻击 = 1000;
         英雄.最大生命值 = 1000;
-        宿主.执行("等待 30");
+        var 画面 = 宿主.执行("等待 30");
         Assert.True(英雄.等级 > 1);
         Assert.NotEmpty(玩家.玩家装备);
         Assert.True(战斗脚本.单例.系统.进度记录 > 1);
+        Assert.True(int.Parse(Regex.Match(画面, @"等级信息: 等级:(\d+)\n").Groups[1].Value) > 1);
     }
 
     [Fact]
@@ -140,13 +145,17 @@ public class 游戏测试
         Assert.Contains("首饰 0: 黑金锤\n", 宿主.执行("装备 0"));
         Assert.Same(物品, 玩家.玩家装备栏[2]);
         Assert.Contains("装备名字: 黑金锤\n", 宿主.执行("装备栏属性 2"));
+        Assert.DoesNotContain("首饰 0", 宿主.执行("脱下 2"));
+        Assert.Null(玩家.玩家装备栏[2].装备名称);
+        Assert.Same(物品, Assert.Single(玩家.玩家装备));
     }
 
     [Fact]
-    public void 出售移出背包并重绘()
+    public void 出售移出背包并重绘_得到价格()
     {
         进入游戏();
-        玩家.玩家装备.Add(战斗脚本.单例.装备生成(1));
+        var 卖出 = 战斗脚本.单例.装备生成(1);
+        玩家.玩家装备.Add(卖出);
         var 留下 = new 装备数据 { 装备名称 = "陨石枪" };
         玩家.玩家装备.Add(留下);
         宿主.执行("背包");
@@ -154,5 +163,8 @@ public class 游戏测试
         Assert.Equal(new[] { 留下 }, 玩家.玩家装备);
         Assert.Contains("背包 0: 陨石枪\n", 画面);
         Assert.DoesNotContain("背包 1", 画面);
+        Assert.True(卖出.装备价格 > 0);
+        Assert.Equal(卖出.装备价格, 英雄.金钱);
+        Assert.Contains($"金钱信息: 金钱:{英雄.金钱}\n", 宿主.执行("等待 6"));
     }
 }
