@@ -20,10 +20,10 @@ namespace UnityEngine
         internal static string 待加载场景;
 
         static IEnumerable<GameObject> 展开(GameObject g) =>
-            g.activeSelf ? g.transform.子物体.ToList().SelectMany(c => 展开(c.gameObject)).Prepend(g) : Enumerable.Empty<GameObject>();
+            g.activeSelf ? g.transform.子物体.SelectMany(c => 展开(c.gameObject)).Prepend(g) : Enumerable.Empty<GameObject>();
 
         /// <summary>The scene's active objects, parents before their children.</summary>
-        public static List<GameObject> 活动物体 => 场景.ToList().SelectMany(展开).ToList();
+        public static List<GameObject> 活动物体 => 场景.SelectMany(展开).ToList();
 
         public static void 加载(string 名称)
         {
