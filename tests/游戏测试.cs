@@ -47,13 +47,17 @@ public class 游戏测试
         Assert.Equal(2, 英雄.攻击);
         var 第一次 = 玩家;
         英雄.等级 = 7;
-        玩家.玩家装备.Add(new 装备数据 { 装备名称 = "天石刀" });
+        玩家.玩家装备.Add(new 装备数据 { 装备名称 = "天石刀", 装备基础词条 = { [2] = 3.5f } });
+        玩家.玩家装备栏[1] = 玩家.玩家装备[0];
         宿主.执行("返回主界面");
         进入游戏();
         Assert.NotSame(第一次, 玩家);
         Assert.Equal(2, 英雄.攻击);
         Assert.Equal(7, 英雄.等级);
         Assert.Equal("天石刀", Assert.Single(玩家.玩家装备).装备名称);
+        Assert.Equal(3.5f, 玩家.玩家装备[0].装备基础词条[2]);
+        Assert.Same(玩家.玩家装备[0], 玩家.玩家装备栏[1]);
+        Assert.Null(玩家.玩家装备栏[0]);
     }
 
     [Fact]
