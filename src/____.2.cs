@@ -131,14 +131,14 @@ public class 战斗脚本 : MonoBehaviour
         }
         if (新装备.装备品级>=1)
         {
-            bool b = true;
             for (int i = 0; i < 新装备.装备品级; i++)
             {
+                bool b = true;
                 while (b)
                 {
                     int a = UnityEngine.Random.Range(6, 12);
                     float v = UnityEngine.Random.Range(1f, 5.5f);
-                    if (!新装备.装备基础词条.ContainsKey(a))
+                    if (!新装备.装备额外词条.ContainsKey(a))
                     {
                         新装备.装备额外词条.Add(a, v);
                         b = false;
@@ -209,27 +209,27 @@ public class 战斗脚本 : MonoBehaviour
                 child.transform.SetParent(词条父物体.transform);
                 if (kvp.Key==0)
                 {
-                    child.GetComponent<Text>().text = "生命+" + kvp.ToString();
+                    child.GetComponent<Text>().text = "生命+" + kvp.Value;
                 }
                 else if(kvp.Key == 1)
                 {
-                    child.GetComponent<Text>().text = "生命+" + kvp.ToString();
+                    child.GetComponent<Text>().text = "生命+" + kvp.Value;
                 }
                 else if (kvp.Key == 2)
                 {
-                    child.GetComponent<Text>().text = "生命+" + kvp.ToString();
+                    child.GetComponent<Text>().text = "生命+" + kvp.Value;
                 }
                 else if (kvp.Key == 3)
                 {
-                    child.GetComponent<Text>().text = "生命+" + kvp.ToString();
+                    child.GetComponent<Text>().text = "生命+" + kvp.Value;
                 }
                 else if (kvp.Key == 4)
                 {
-                    child.GetComponent<Text>().text = "生命+" + kvp.ToString();
+                    child.GetComponent<Text>().text = "生命+" + kvp.Value;
                 }
                 else if (kvp.Key == 5)
                 {
-                    child.GetComponent<Text>().text = "生命+" + kvp.ToString();
+                    child.GetComponent<Text>().text = "生命+" + kvp.Value;
                 }
             }
         }
@@ -246,27 +246,27 @@ public class 战斗脚本 : MonoBehaviour
                 child.transform.SetParent(词条父物体.transform);
                 if (kvp.Key == 6)
                 {
-                    child.GetComponent<Text>().text = "生命+" + kvp.ToString();
+                    child.GetComponent<Text>().text = "生命+" + kvp.Value;
                 }
                 else if (kvp.Key == 7)
                 {
-                    child.GetComponent<Text>().text = "生命+" + kvp.ToString();
+                    child.GetComponent<Text>().text = "生命+" + kvp.Value;
                 }
                 else if (kvp.Key == 8)
                 {
-                    child.GetComponent<Text>().text = "生命+" + kvp.ToString();
+                    child.GetComponent<Text>().text = "生命+" + kvp.Value;
                 }
                 else if (kvp.Key == 9)
                 {
-                    child.GetComponent<Text>().text = "生命+" + kvp.ToString();
+                    child.GetComponent<Text>().text = "生命+" + kvp.Value;
                 }
                 else if (kvp.Key == 10)
                 {
-                    child.GetComponent<Text>().text = "生命+" + kvp.ToString();
+                    child.GetComponent<Text>().text = "生命+" + kvp.Value;
                 }
                 else if (kvp.Key == 11)
                 {
-                    child.GetComponent<Text>().text = "生命+" + kvp.ToString();
+                    child.GetComponent<Text>().text = "生命+" + kvp.Value;
                 }
             }
         }
@@ -291,8 +291,8 @@ public class 战斗脚本 : MonoBehaviour
                 敌人.敌人血量数值_标签.text = $"{敌人.敌人数据.生命值}/{敌人.敌人数据.最大生命值}";
                 敌人.敌人血量条.value = 敌人.敌人数据.生命值 / 敌人.敌人数据.最大生命值;
             }
-            string 战场 = 地图名称[Convert.ToInt32(系统.关卡记录)];
-            地图信息_标签.text = "地图:" + 地图名称[Convert.ToInt32(系统.关卡记录)];
+            string 战场 = 地图名称[Convert.ToInt32(系统.关卡记录) - 1];
+            地图信息_标签.text = "地图:" + 地图名称[Convert.ToInt32(系统.关卡记录) - 1];
             等级信息_标签.text = "等级:" + 玩家管理器.单例.玩家.玩家数据[0].等级;
             金钱信息_标签.text = "金钱:" + 玩家管理器.单例.玩家.玩家数据[0].金钱;
             进度信息_标签.text = "进度:" + 战场 + "-" + 系统.进度记录;
@@ -314,7 +314,10 @@ public class 战斗脚本 : MonoBehaviour
     }
     public void 地图减方法()
     {
-        系统.关卡记录 -= 1;
+        if (系统.关卡记录 > 1)
+        {
+            系统.关卡记录 -= 1;
+        }
         系统.进度记录 = 1;
         清理队伍面板();
         战斗中 = false;
@@ -344,7 +347,7 @@ public class 战斗脚本 : MonoBehaviour
         {
             玩家.玩家数据.攻击计时 += Time.deltaTime;
             玩家.玩家攻击计时.value = (玩家.玩家数据.攻击计时 / 玩家.玩家数据.攻击间隔);
-            if (玩家.玩家数据.攻击计时 >= 玩家.玩家数据.攻击间隔)
+            if (玩家.玩家数据.攻击计时 >= 玩家.玩家数据.攻击间隔 && 玩家.玩家数据.生命值 > 0)
             {
                 foreach (var 敌人 in 敌人队伍)
                 {
@@ -368,7 +371,7 @@ public class 战斗脚本 : MonoBehaviour
         {
             敌人.敌人数据.攻击计时 += Time.deltaTime;
             敌人.敌人攻击计时.value = (敌人.敌人数据.攻击计时 / 敌人.敌人数据.攻击间隔);
-            if (敌人.敌人数据.攻击计时 >= 敌人.敌人数据.攻击间隔)
+            if (敌人.敌人数据.攻击计时 >= 敌人.敌人数据.攻击间隔 && 敌人.敌人数据.生命值 > 0)
             {
                 foreach (var 玩家 in 玩家队伍)
                 {
@@ -447,11 +450,11 @@ public class 战斗脚本 : MonoBehaviour
 
         foreach (var 敌人 in 敌人队伍)
         {
-            敌人队伍血量 += 敌人.敌人数据.生命值;
+            敌人队伍血量 += Math.Max(0, 敌人.敌人数据.生命值);
         }
         foreach (var 玩家 in 玩家队伍)
         {
-            玩家队伍血量 += 玩家.玩家数据.生命值;
+            玩家队伍血量 += Math.Max(0, 玩家.玩家数据.生命值);
         }
         if (敌人队伍血量 <= 0)
         {
@@ -514,7 +517,7 @@ public class 战斗脚本 : MonoBehaviour
     {
         新装备 = new 装备数据();
         新装备.装备id=UnityEngine.Random.Range(1000,9999);
-        新装备.装备品类= UnityEngine.Random.Range(0, 5);
+        新装备.装备品类= UnityEngine.Random.Range(0, 4);
         新装备.装备品级= UnityEngine.Random.Range(0, 5);
         新装备.装备等级= (int)(Convert.ToInt32(关卡数) - 10) /10 + 2;
         新装备.装备价格= 新装备.装备等级 * (新装备.装备品级 + 1);

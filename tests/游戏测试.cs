@@ -61,12 +61,15 @@ public class 游戏测试
     }
 
     [Fact]
-    public void 战斗_五秒后双方显示血量()
+    public void 战斗_五秒后双方显示血量_阵亡的队员不攻击也不算队伍输()
     {
         进入游戏();
-        var 画面 = 宿主.执行("等待 5");
+        英雄.攻击 = 0;
+        玩家.玩家数据.Add(new 玩家数据 { 最大生命值 = -100, 攻击 = 5, 攻击间隔 = 1 });
+        var 画面 = 宿主.执行("等待 6");
         Assert.Matches(@"玩家队伍 0: [\d.-]+/10\n", 画面);
-        Assert.Matches(@"敌人队伍 0: [\d.-]+/11\n", 画面);
+        Assert.Contains("玩家队伍 1: -100/-100\n", 画面);
+        Assert.Contains("敌人队伍 0: 11/11\n", 画面);
     }
 
     [Fact]
@@ -99,16 +102,17 @@ public class 游戏测试
     public void 地图与进度按钮改变标签()
     {
         进入游戏();
+        Assert.Contains("地图信息: 地图:石爪山脉\n", 宿主.执行("等待 6"));
         宿主.执行("地图+");
         var 画面 = 宿主.执行("等待 6");
-        Assert.Contains("地图信息: 地图:泰达希尔\n", 画面);
-        Assert.Contains("进度信息: 进度:泰达希尔-1\n", 画面);
+        Assert.Contains("地图信息: 地图:塔是2\n", 画面);
+        Assert.Contains("进度信息: 进度:塔是2-1\n", 画面);
         宿主.执行("进度+");
-        Assert.Contains("进度信息: 进度:泰达希尔-2\n", 宿主.执行("等待 6"));
+        Assert.Contains("进度信息: 进度:塔是2-2\n", 宿主.执行("等待 6"));
         宿主.执行("进度-");
-        Assert.Contains("进度信息: 进度:泰达希尔-1\n", 宿主.执行("等待 6"));
+        Assert.Contains("进度信息: 进度:塔是2-1\n", 宿主.执行("等待 6"));
         宿主.执行("地图-");
-        Assert.Contains("地图信息: 地图:塔是2\n", 宿主.执行("等待 6"));
+        Assert.Contains("地图信息: 地图:石爪山脉\n", 宿主.执行("等待 6"));
     }
 
     [Fact]
@@ -134,6 +138,7 @@ public class 游戏测试
         var 画面 = 宿主.执行("属性 0");
         foreach (var 行 in new[] { "装备名字: 白银剑", "装备等级: 3级", "装备品级: 蓝色", "装备品类: 防具" }) Assert.Contains(行 + "\n", 画面);
         Assert.Equal(3, Regex.Matches(画面, "词条: 生命").Count);
+        Assert.Contains("词条: 生命+3\n", 画面);
         画面 = 宿主.执行("属性 1");
         Assert.Contains("装备品类: 护身符\n", 画面);
         Assert.DoesNotContain("词条: ", 画面);
