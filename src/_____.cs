@@ -20,7 +20,7 @@ public class 物品栏脚本 : MonoBehaviour
     public void 打开背包方法()
     {
         ui主界面_物体.SetActive(true);
-        ui主界面_物体.SetActive(true);
+        装备栏界面_物体.SetActive(true);
         if (物品父物体.transform.childCount > 0)
         {
             for (int i = 0; i < 物品父物体.transform.childCount; i++)
@@ -41,7 +41,7 @@ public class 物品栏脚本 : MonoBehaviour
     public void 关闭背包方法()
     {
         ui主界面_物体.SetActive(false);
-        ui主界面_物体.SetActive(false);
+        装备栏界面_物体.SetActive(false);
     }
     /// <summary>
     /// 添加物品

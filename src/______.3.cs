@@ -84,19 +84,19 @@ public class 物品装备按钮 : MonoBehaviour
         switch (玩家管理器.单例.玩家.玩家装备[index].装备品级)
         {
             case 0:
-                颜色 = "<color=red>" + 玩家管理器.单例.玩家.玩家装备[index].装备名称 + "</color>";
+                颜色 = "<color=white>" + 玩家管理器.单例.玩家.玩家装备[index].装备名称 + "</color>";
                 break;
             case 1:
-                颜色 = "<color=red>" + 玩家管理器.单例.玩家.玩家装备[index].装备名称 + "</color>";
+                颜色 = "<color=green>" + 玩家管理器.单例.玩家.玩家装备[index].装备名称 + "</color>";
                 break;
             case 2:
-                颜色 = "<color=red>" + 玩家管理器.单例.玩家.玩家装备[index].装备名称 + "</color>";
+                颜色 = "<color=blue>" + 玩家管理器.单例.玩家.玩家装备[index].装备名称 + "</color>";
                 break;
             case 3:
-                颜色 = "<color=red>" + 玩家管理器.单例.玩家.玩家装备[index].装备名称 + "</color>";
+                颜色 = "<color=purple>" + 玩家管理器.单例.玩家.玩家装备[index].装备名称 + "</color>";
                 break;
             case 4:
-                颜色 = "<color=red>" + 玩家管理器.单例.玩家.玩家装备[index].装备名称 + "</color>";
+                颜色 = "<color=#FFD700>" + 玩家管理器.单例.玩家.玩家装备[index].装备名称 + "</color>";
                 break;
             case 5:
                 颜色 = "<color=red>" + 玩家管理器.单例.玩家.玩家装备[index].装备名称 + "</color>";
