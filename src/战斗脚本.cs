@@ -292,7 +292,7 @@ public class 战斗脚本 : MonoBehaviour
                 敌人.敌人血量条.value = 敌人.敌人数据.生命值 / 敌人.敌人数据.最大生命值;
             }
             string 战场 = 地图名称[Convert.ToInt32(系统.关卡记录) - 1];
-            地图信息_标签.text = "地图:" + 地图名称[Convert.ToInt32(系统.关卡记录) - 1];
+            地图信息_标签.text = "地图:" + 战场;
             等级信息_标签.text = "等级:" + 玩家管理器.单例.玩家.玩家数据[0].等级;
             金钱信息_标签.text = "金钱:" + 玩家管理器.单例.玩家.玩家数据[0].金钱;
             进度信息_标签.text = "进度:" + 战场 + "-" + 系统.进度记录;
@@ -519,10 +519,9 @@ public class 战斗脚本 : MonoBehaviour
         新装备.装备id=UnityEngine.Random.Range(1000,9999);
         新装备.装备品类= UnityEngine.Random.Range(0, 4);
         新装备.装备品级= UnityEngine.Random.Range(0, 5);
-        新装备.装备等级= (int)(Convert.ToInt32(关卡数) - 10) /10 + 2;
+        新装备.装备等级= (Convert.ToInt32(关卡数) - 10) /10 + 2;
         新装备.装备价格= 新装备.装备等级 * (新装备.装备品级 + 1);
-        int m;
-        m = UnityEngine.Random.Range(0, 5);
+        int m = UnityEngine.Random.Range(0, 5);
         for (int i = 0; i < m; i++)
         {
             bool b = true;
@@ -551,9 +550,7 @@ public class 战斗脚本 : MonoBehaviour
                 }
             }
         }
-        m = UnityEngine.Random.Range(0, 6);
-        string b1=武器材料[m];
-        新装备.装备名称= b1+ 武器类型[UnityEngine.Random.Range(0,5)];
+        新装备.装备名称= 武器材料[UnityEngine.Random.Range(0, 武器材料.Length)]+ 武器类型[UnityEngine.Random.Range(0,武器类型.Length)];
         return 新装备;
     }
     /// <summary>

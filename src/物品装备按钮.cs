@@ -79,7 +79,7 @@ public class 物品装备按钮 : MonoBehaviour
     public void 装备初始化(Transform 父物体,int index)
     {
         string 颜色="";
-        GameObject go = Instantiate(物品模版, 父物体 .transform);
+        GameObject go = Instantiate(物品模版, 父物体);
        
         switch (玩家管理器.单例.玩家.玩家装备[index].装备品级)
         {

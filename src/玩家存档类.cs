@@ -105,14 +105,12 @@ public class 玩家存档类 : MonoBehaviour
     /// <returns>得到的数据对象信息</returns>
     private 数据.系统数据 反序列化()
     {
-        数据.系统数据 数据 = new 数据.系统数据();
          //读取器（NrbfDecoder）只把文件读成记录，不按文件里写的类型创建对象
          //创建文件输入流管道（读取），出错时也会关闭
         using FileStream fs = File.Open(  存档地址  ,  FileMode.Open  );
          //取出我们内部存储的记录，按存档类的字段填成对象
          //这里面需要使用容器对象接住已经转换好的类型 因为不存在隐式转换
-        数据 =  读取记录(  NrbfDecoder.DecodeClassRecord(  fs  )  ,  typeof(数据.系统数据)  ,  new Dictionary<SerializationRecord, object>()  ) as 数据.系统数据;
-        fs.Close();
+        数据.系统数据 数据 =  读取记录(  NrbfDecoder.DecodeClassRecord(  fs  )  ,  typeof(数据.系统数据)  ,  new Dictionary<SerializationRecord, object>()  ) as 数据.系统数据;
         return 数据;
     }
     /// <summary>
